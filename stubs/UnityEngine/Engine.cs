@@ -88,8 +88,7 @@ namespace UnityEngine
         /// <summary>Ends every object, key and time, as a new start of the program.</summary>
         public static void Reset()
         {
-            objects.ForEach(g => g.destroyed = true);
-            objects.Clear();
+            End(objects.ToList());
             doomed.Clear();
             routines.Clear();
             Input.held.Clear();
@@ -137,11 +136,7 @@ namespace UnityEngine
 
         internal static void Load(string name)
         {
-            foreach (var g in Live().Where(g => !g.kept))
-            {
-                g.destroyed = true;
-                objects.Remove(g);
-            }
+            End(Live().Where(g => !g.kept));
             SceneManagement.SceneManager.active.name = name;
             scenes[name]();
         }
@@ -170,12 +165,17 @@ namespace UnityEngine
                     routines.Remove(r);
                     if (r.owner != null) Step(r.owner, r.routine);
                 }
-            foreach (var g in doomed)
+            End(doomed);
+            doomed.Clear();
+        }
+
+        static void End(IEnumerable<GameObject> gone)
+        {
+            foreach (var g in gone)
             {
                 g.destroyed = true;
                 objects.Remove(g);
             }
-            doomed.Clear();
         }
 
         static List<MonoBehaviour> Scripts() => Live().SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList();
