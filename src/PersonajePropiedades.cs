@@ -23,7 +23,8 @@ public class PersonajePropiedades : MonoBehaviour
     }
 
     public void RecibeDano(float f) {
-        // Each hit starts its own 0.5 s stun; an earlier coroutine can end the stun early.
+        // Each hit restarts the 0.5 s stun, so an earlier hit's coroutine can't end it early.
+        StopAllCoroutines();
         StartCoroutine (Bloquea(.5f));
         // Health is not clamped and can drop below zero.
         vida -= f;     //Resta el daño a la vida restante

@@ -148,7 +148,9 @@ public class GameTests
         Go("click Menu empezar", "press F", "frames 1", "touch BrazosJ1 Jugador2", "press LeftArrow", "press K", "frames 1");
         Assert.Equal(50, Velocity("Jugador2").x);
         Assert.False(AreaOpen(2));
-        Go("release K", "frames 25");
+        Go("release K", "frames 8", "touch BrazosJ1 Jugador2", "frames 20");
+        Assert.Equal(100, Velocity("Jugador2").x);
+        Go("frames 9");
         Assert.Equal(-5, Velocity("Jugador2").x);
     }
 

@@ -71,6 +71,7 @@ namespace UnityEngine
     {
         internal bool awoken, started;
         public void StartCoroutine(IEnumerator routine) => Engine.Step(this, routine);
+        public void StopAllCoroutines() => Engine.routines.RemoveAll(r => r.owner == this);
         public static void print(object message) => Debug.Log(message);
     }
 
@@ -78,7 +79,7 @@ namespace UnityEngine
     public static class Engine
     {
         internal static readonly List<GameObject> objects = new(), doomed = new();
-        static readonly List<(MonoBehaviour owner, IEnumerator routine, float at)> routines = new();
+        internal static readonly List<(MonoBehaviour owner, IEnumerator routine, float at)> routines = new();
         public static readonly Dictionary<string, Action> scenes = new();
         public static bool quit;
 
