@@ -161,11 +161,7 @@ namespace UnityEngine
                 if (g.GetComponent<Rigidbody2D>() is { } rb) g.transform.position += (Vector3)(rb.velocity * .02f);
             foreach (var b in Scripts()) Send(b, "Update");
             foreach (var r in routines.ToList())
-                if (r.at <= Time.time + 1e-4f)
-                {
-                    routines.Remove(r);
-                    if (r.owner != null) Step(r.owner, r.routine);
-                }
+                if (r.at <= Time.time + 1e-4f && routines.Remove(r) && r.owner != null) Step(r.owner, r.routine);
             End(doomed);
             doomed.Clear();
         }
