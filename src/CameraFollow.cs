@@ -33,7 +33,7 @@ public class CameraFollow : MonoBehaviour
         camera.orthographicSize = (tamanoActual > minCameraSize) ? tamanoActual : minCameraSize;
         pos_media = Vector2.Lerp(personaje1.position, personaje2.position, 0.5f); 
         //from pos1 to pos2, go 50% in between
-        transform.position =  Vector3.Lerp(transform.position, (Vector3) pos_media, 0.15f) +
+        transform.position =  Vector3.Lerp(transform.position, pos_media, 0.15f) +
                                 new Vector3(0,0,-10);
     }
 
