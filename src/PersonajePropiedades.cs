@@ -22,12 +22,12 @@ public class PersonajePropiedades : MonoBehaviour
 
     }
 
-    public void RecibeDano(float f) {
+    public void RecibeDano(float dano) {
         // Each hit restarts the 0.5 s stun, so an earlier hit's coroutine can't end it early.
         StopAllCoroutines();
         StartCoroutine (Bloquea(.5f));
         // Health is not clamped and can drop below zero.
-        vida -= f;     //Resta el daño a la vida restante
+        vida -= dano;     //Resta el daño a la vida restante
         Debug.Log("Vida actual: " + vida);
     }
     public bool estaBloqueado() {
