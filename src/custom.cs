@@ -18,7 +18,7 @@ private int Cab_s2=0;
 
 private int Tor_s2=0;
 
-private int bra_2=0;
+private int bra_s2=0;
 
 
 
@@ -103,12 +103,12 @@ public UnityEngine.SpriteRenderer[] partesjugador2= new UnityEngine.SpriteRender
 	}
 	 public void change_p2_brazo()
 	{
-		bra_2=(bra_2+1)%limite_partes;
-	if (bra_2>=limite_partes)
+		bra_s2=(bra_s2+1)%limite_partes;
+	if (bra_s2>=limite_partes)
 		{ 
-			bra_2=0;
+			bra_s2=0;
 		}
-	partesjugador2[2].sprite=brazos_seleccion[bra_2];
+	partesjugador2[2].sprite=brazos_seleccion[bra_s2];
 	}
 	
 	
@@ -130,7 +130,7 @@ public UnityEngine.SpriteRenderer[] partesjugador2= new UnityEngine.SpriteRender
 		
 		g.playerManager.cabezaPLayer2=Cab_s2;
 		g.playerManager.torzoPLayer2=Tor_s2;
-		g.playerManager.brazoPLayer2=bra_2;
+		g.playerManager.brazoPLayer2=bra_s2;
     }
 	 	 
      
