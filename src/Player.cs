@@ -46,14 +46,14 @@ void Awake()
     }else if(SceneManager.GetActiveScene().name == "pelea"&&tag=="Player2")
 	
 	 {
-	 	 GameManager h= GameObject.FindWithTag("Manager").GetComponent<GameManager>();
+	 	 GameManager g= GameObject.FindWithTag("Manager").GetComponent<GameManager>();
 		
  		
 			
 			
-		imgenes[0].sprite=h.playerManager.I_cabezas[h.playerManager.cabezaPLayer2];
-			imgenes[1].sprite=h.playerManager.I_torzos[h.playerManager.torzoPLayer2];
-			imgenes[2].sprite=h.playerManager.I_brazos[h.playerManager.brazoPLayer2];
+		imgenes[0].sprite=g.playerManager.I_cabezas[g.playerManager.cabezaPLayer2];
+			imgenes[1].sprite=g.playerManager.I_torzos[g.playerManager.torzoPLayer2];
+			imgenes[2].sprite=g.playerManager.I_brazos[g.playerManager.brazoPLayer2];
 			
 		
 		}
